@@ -932,9 +932,11 @@ namespace Hygro_Control
 						//Process a line if it has been detected
 						if (c == '\n')
 						{
-							// The line passed on includes the "\r\n". LineProcessor trims it.
-							LineProcessor(lineBuilder.ToString());
+							// The line passed on includes the "\r\n". LineProcessor trims it. The builder is
+							// cleared first, so a line that throws is not glued onto the next one.
+							string completeLine = lineBuilder.ToString();
 							lineBuilder.Clear();
+							LineProcessor(completeLine);
 						}
 						//If no line seems to be detected and the line length is getting too long just drop the incoming
 						//data and try again
