@@ -29,7 +29,7 @@ namespace Hygro_Control.Tests
         [DllImport("libc")]
         private static extern IntPtr ptsname(int fd);
 
-        [DllImport("libc")]
+        [DllImport("libc", SetLastError = true)]
         private static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
 
         [DllImport("libc")]
@@ -49,6 +49,9 @@ namespace Hygro_Control.Tests
 
         /// <summary>A line sent every 100 ms while set, as a board keeps sending data.</summary>
         public volatile string Chatter;
+
+        /// <summary>False once the program has closed the port (the master then reads EIO).</summary>
+        public volatile bool PortOpen = true;
 
         public FakeBoard()
         {
@@ -97,6 +100,7 @@ namespace Hygro_Control.Tests
             while (running)
             {
                 int count = (int)read(master, buffer, (IntPtr)buffer.Length);
+                PortOpen = count >= 0 || Marshal.GetLastWin32Error() != 5;
                 for (int i = 0; i < count; i++)
                 {
                     char c = (char)buffer[i];

@@ -122,6 +122,10 @@ namespace Hygro_Control.Tests
             Assert.Contains(", 41420, 32768, 100, 17586, 31741, 2100, 30000, 1013.0, 24.5, -166, 12.1, ", lines[2]);
             Assert.EndsWith(", 9999", lines[2]);
             Assert.Contains(", 969848, 966656, ", lines[3]);
+
+            // A restart on the same day appends to the file without a second header.
+            new SerialControlThread(null, null, null, null, null, null, null).ProgramClosing();
+            Assert.Equal(lines, File.ReadAllLines(Directory.GetFiles(Sandbox.OutputDir, "hygro_control_output_*.csv").Single()));
         }
 
         [Fact]

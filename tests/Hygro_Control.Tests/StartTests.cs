@@ -12,7 +12,7 @@ namespace Hygro_Control.Tests
         {
             Sandbox.Reset(Path.Combine(Sandbox.Root, "no-such-port"));
             MainForm form = null;
-            var dialogs = Ui.Answering(() => form = new MainForm(), dialog => Ui.Click(dialog, "OK"));
+            var dialogs = Ui.Answering(() => form = new MainForm(), "OK");
             try
             {
                 form.Show();

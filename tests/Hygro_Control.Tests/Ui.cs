@@ -33,12 +33,13 @@ namespace Hygro_Control.Tests
         }
 
         /// <summary>
-        /// Runs action; every modal form that opens meanwhile is handed to answer, once. Returns
-        /// the dialogs seen, as "caption: text".
+        /// Runs action; while it runs, answer is offered every modal form on each tick of a
+        /// UI-thread timer until it returns true for that form. Returns the dialogs seen, as
+        /// "caption: text".
         /// </summary>
-        public static List<string> Answering(Action action, Action<Form> answer)
+        public static List<string> Answering(Action action, Func<Form, bool> answer)
         {
-            var seen = new List<Form>();
+            var answered = new List<Form>();
             var texts = new List<string>();
             var timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
@@ -46,11 +47,17 @@ namespace Hygro_Control.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (form.Modal && form.Visible && !seen.Contains(form))
+                    if (form.Modal && form.Visible && !answered.Contains(form))
                     {
-                        seen.Add(form);
-                        texts.Add(form.Text + ": " + MessageText(form));
-                        answer(form);
+                        string text = form.Text + ": " + MessageText(form);
+                        if (!texts.Contains(text))
+                        {
+                            texts.Add(text);
+                        }
+                        if (answer(form))
+                        {
+                            answered.Add(form);
+                        }
                     }
                 }
             };
@@ -67,11 +74,20 @@ namespace Hygro_Control.Tests
             return texts;
         }
 
-        /// <summary>Clicks the button with this text, as a user does.</summary>
-        public static void Click(Form form, string buttonText)
+        /// <summary>Runs action and clicks buttonText on every dialog it opens.</summary>
+        public static List<string> Answering(Action action, string buttonText)
+        {
+            return Answering(action, form => Click(form, buttonText));
+        }
+
+        /// <summary>
+        /// Clicks the button with this text, as a user does, once the timer's tick has returned.
+        /// </summary>
+        public static bool Click(Form form, string buttonText)
         {
             Button button = AllControls(form).OfType<Button>().First(b => b.Text.Replace("&", "") == buttonText);
-            button.PerformClick();
+            form.BeginInvoke(new Action(button.PerformClick));
+            return true;
         }
 
         public static IEnumerable<Control> AllControls(Control parent)
