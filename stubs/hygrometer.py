@@ -81,6 +81,8 @@ class Board:
         self.period = 1.0
         self.version = "hyg%s-3.10" % board if self.new_pcb else "2.05"
         self.started = time.time()
+        # The optics block is held at 32 degC, so its ADC reading never changes.
+        self.optics = int(solve(optics_2018 if self.new_pcb else optics_2010, 32.0, 100.0, 65000.0))
 
     def mirror_resistance(self, temperature):
         if self.new_pcb:
@@ -99,16 +101,14 @@ class Board:
         if self.new_pcb:
             clear = 969848 - int(150000 * (1 + math.sin(t / 25.0)))
             adc = int(round(1048575.0 * resistance / (resistance + 49.9e3)))
-            optics = int(solve(lambda a: optics_2018(a), 32.0, 100.0, 65000.0))
             sensor_temp = int(round((-5.0 + 10.0 * math.sin(t / 120.0)) * 10)) & 0xFFFF
             return "xdata=100104%06X%06X%04X%06X%04X%04X%04X%04X%04X%02X%02X" % (
-                clear + noise, clear, 120 + noise // 4, adc, optics, 2100, pwm,
+                clear + noise, clear, 120 + noise // 4, adc, self.optics, 2100, pwm,
                 int(round(pressure * 10)), sensor_temp, int(round(mirror)) & 0xFF, 121)
         clear = 41420 - int(6000 * (1 + math.sin(t / 25.0)))
         adc = int(round(65535.0 * resistance / (resistance + 49.9e3)))
-        optics = int(solve(lambda a: optics_2010(a), 32.0, 100.0, 65000.0))
         return "xdata=100100%04X%04X%04X%04X%04X%04X%04X%04X%04X%04X%02X%02X" % (
-            clear + noise, clear, 120 + noise // 4, 0, adc, optics, 2100, pwm,
+            clear + noise, clear, 120 + noise // 4, 0, adc, self.optics, 2100, pwm,
             int(round(pressure * 10)), 245, int(round(mirror)) & 0xFF, 121)
 
     def calibration_line(self):
