@@ -136,7 +136,7 @@ namespace Hygro_Control
 
             // Create the display lines for the frost coverage setpoint and return levels and add them to disabled
             frostCoverageSetpointLine = new ZedGraph.LineObj(Color.Red, 0, double.MaxValue, 1, double.MaxValue);
-            frostCoverageSetpointLine.Location.CoordinateFrame = ZedGraph.CoordType.XChartFractionYPaneFraction;
+            frostCoverageSetpointLine.Location.CoordinateFrame = ZedGraph.CoordType.XChartFractionYScale;
             frostCoverageSetpointLine.IsClippedToChartRect = true;
             frostCoverageSetpointLine.Line.Style = System.Drawing.Drawing2D.DashStyle.Dash;
             frostCoverageSetpointLine.Line.Width = 1;
@@ -146,7 +146,7 @@ namespace Hygro_Control
             frostCoverageSetpointLine.IsVisible = false;
 
             frostCoverageClearLowLine = new ZedGraph.LineObj(Color.Blue, 0, double.MaxValue, 1, double.MaxValue);
-            frostCoverageClearLowLine.Location.CoordinateFrame = ZedGraph.CoordType.XChartFractionYPaneFraction;
+            frostCoverageClearLowLine.Location.CoordinateFrame = ZedGraph.CoordType.XChartFractionYScale;
             frostCoverageClearLowLine.IsClippedToChartRect = true;
             frostCoverageClearLowLine.Line.Style = System.Drawing.Drawing2D.DashStyle.Dash;
             frostCoverageClearLowLine.Line.Width = 1;
@@ -154,7 +154,7 @@ namespace Hygro_Control
             frostCoverageClearLowLine.IsVisible = false;
 
             frostCoverageClearHighLine = new ZedGraph.LineObj(Color.Blue, 0, double.MaxValue, 1, double.MaxValue);
-            frostCoverageClearHighLine.Location.CoordinateFrame = ZedGraph.CoordType.XChartFractionYPaneFraction;
+            frostCoverageClearHighLine.Location.CoordinateFrame = ZedGraph.CoordType.XChartFractionYScale;
             frostCoverageClearHighLine.IsClippedToChartRect = true;
             frostCoverageClearHighLine.Line.Style = System.Drawing.Drawing2D.DashStyle.Dash;
             frostCoverageClearHighLine.Line.Width = 1;
@@ -162,12 +162,11 @@ namespace Hygro_Control
             frostCoverageClearHighLine.IsVisible = false;
 
             frostCoverageClearRegionBox = new ZedGraph.BoxObj(0, double.MaxValue, 1, double.MaxValue, Color.Empty, Color.AliceBlue);
-            frostCoverageClearRegionBox.Location.CoordinateFrame = ZedGraph.CoordType.XChartFractionYPaneFraction;
+            frostCoverageClearRegionBox.Location.CoordinateFrame = ZedGraph.CoordType.XChartFractionYScale;
             frostCoverageClearRegionBox.IsClippedToChartRect = true;
             zedGraphControl1.GraphPane.GraphObjList.Add(frostCoverageClearRegionBox);
-            // Drawn behind the chart border so the shaded band sits under the curves instead of
-            // covering them.
-            frostCoverageClearRegionBox.ZOrder = ZedGraph.ZOrder.C_BehindChartBorder;
+            // Drawn behind the curves so the shaded band sits under them instead of covering them.
+            frostCoverageClearRegionBox.ZOrder = ZedGraph.ZOrder.E_BehindCurves;
             frostCoverageClearRegionBox.IsVisible = false;
 
             // The core data fields

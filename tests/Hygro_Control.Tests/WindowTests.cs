@@ -338,6 +338,20 @@ namespace Hygro_Control.Tests
             Menu("clearGraphToolStripMenuItem");
             Assert.Equal(0, frost.Points.Count);
 
+            // The setpoint line (red) is drawn at its frost coverage value, 32767, on the chart.
+            Find<CheckBox>("correctedFrostCoverageCheckBox").Checked = false;
+            board.Send(Data00(30000));
+            board.Send(Data00(41420));
+            Assert.True(Ui.PumpUntil(() => frost.Points.Count == 2));
+            var graph = Find<ZedGraph.ZedGraphControl>("zedGraphControl1");
+            using (var bitmap = new Bitmap(graph.Width, graph.Height))
+            {
+                graph.DrawToBitmap(bitmap, new Rectangle(0, 0, graph.Width, graph.Height));
+                int y = (int)pane.YAxis.Scale.Transform(32767);
+                Assert.Contains(Enumerable.Range((int)pane.Chart.Rect.Left, (int)pane.Chart.Rect.Width),
+                    x => bitmap.GetPixel(x, y).ToArgb() == Color.Red.ToArgb() || bitmap.GetPixel(x, y + 1).ToArgb() == Color.Red.ToArgb());
+            }
+
             Menu("toggleLegendToolStripMenuItem");
             Assert.False(pane.Legend.IsVisible);
             Menu("enabledisableGraphSymbolsToolStripMenuItem");
