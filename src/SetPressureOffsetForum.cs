@@ -28,8 +28,8 @@ namespace Hygro_Control
         private System.Windows.Forms.Button okButton;
 
         /// <summary>
-        /// These stay NaN until the first data and extra-data packets arrive. Any offset computed
-        /// before then is NaN.
+        /// These stay NaN until the first data and extra-data packets arrive. OK sends no offset
+        /// before then.
         /// </summary>
         private double currentPressure = Double.NaN;
         private double currentOffset = Double.NaN;
@@ -86,8 +86,9 @@ namespace Hygro_Control
 
         private void okButton_Click(object sender, EventArgs e)
         {
-            // An empty box closes the form without sending anything. double.Parse throws on
-            // non-numeric text, and nothing here catches it.
+            // An empty box closes the form without sending anything. Text that is not a number,
+            // or a press before both pressure and offset have arrived, keeps the form open and
+            // sends nothing.
             if (this.desiredPressureTextBox.Text != "")
             {
                 // pressure = offset + measured_raw
@@ -95,7 +96,19 @@ namespace Hygro_Control
                 // currentP = 0 + 1000
                 // desiredP = 900
 
-                var diff = ((double)double.Parse(this.desiredPressureTextBox.Text)) - this.currentPressure;
+                double desiredPressure;
+                if (!double.TryParse(this.desiredPressureTextBox.Text, out desiredPressure))
+                {
+                    MessageBox.Show(this, "Desired pressure is not a number: " + this.desiredPressureTextBox.Text, "Set Pressure Offset", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                if (double.IsNaN(this.currentPressure) || double.IsNaN(this.currentOffset))
+                {
+                    MessageBox.Show(this, "The current pressure and offset have not been received yet.", "Set Pressure Offset", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
+                var diff = desiredPressure - this.currentPressure;
                 // Result of the example: diff = 900 - 1000 = -100 and the offset becomes -100 + 0
                 // = -100. The next reading is then -100 + 1000 = 900.
                 this.currentOffset = diff + this.currentOffset;

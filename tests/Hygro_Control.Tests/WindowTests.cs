@@ -285,7 +285,37 @@ namespace Hygro_Control.Tests
             board.Answer = line => line.StartsWith("setpoff") ? line : null;
             board.Chatter = SerialTests.Data00 + "\r\n" + SerialTests.Info;
             Assert.True(Ui.PumpUntil(() => Find<GroupBox>("extraControlsGroupBox").Enabled));
+
+            // Text that is not a number, or OK before pressure and offset reach the dialog, sends
+            // nothing and keeps the dialog open.
+            board.Chatter = null;
+            Ui.Pump(300);
+            int clicks = 0;
             var dialogs = Ui.Answering(() => Menu("offsetHygrometerPressureToolStripMenuItem"), dialog =>
+            {
+                if (!(dialog is SetPressureOffsetForum))
+                {
+                    return Ui.Click(dialog, "OK");
+                }
+                if (Application.OpenForms.Cast<Form>().Any(form => form.Modal && form.Visible && form != dialog))
+                {
+                    return false;
+                }
+                if (clicks == 2)
+                {
+                    dialog.Close();
+                    return true;
+                }
+                Ui.Find<TextBox>(dialog, "desiredPressureTextBox").Text = clicks++ == 0 ? "abc" : "1000";
+                Ui.Click(dialog, "OK");
+                return false;
+            });
+            Assert.Contains("Set Pressure Offset: Desired pressure is not a number: abc", dialogs);
+            Assert.Contains("Set Pressure Offset: The current pressure and offset have not been received yet.", dialogs);
+            Assert.Null(board.WaitFor("setpoff", 500));
+
+            board.Chatter = SerialTests.Data00 + "\r\n" + SerialTests.Info;
+            dialogs = Ui.Answering(() => Menu("offsetHygrometerPressureToolStripMenuItem"), dialog =>
             {
                 if (Ui.Find<Label>(dialog, "currentPressureLabel").Text != "Current Pressure: 1013.0 mb" || Ui.Find<Label>(dialog, "currentOffsetLabel").Text != "Current Offset: -2.5 mb")
                 {
