@@ -1142,8 +1142,9 @@ namespace Hygro_Control
 					}
 					else if (setAutoZoomEvent.RequestStarted)
 					{
-						// Unlike the reply-based commands, RequestStarted is not cleared here. Set
-						// clears it right after the write.
+						// Cleared before the write, as for the reply-based commands, so a write
+						// that throws is not retried on every pass.
+						setAutoZoomEvent.RequestStarted = false;
 						uint zoom = (uint)setAutoZoomEvent.Value;
 
 						string message = string.Format("setautozoom={0:d}\r\n", zoom);
@@ -1166,6 +1167,7 @@ namespace Hygro_Control
 					}
 					else if (setMirrorHeatEvent.RequestStarted)
 					{
+						setMirrorHeatEvent.RequestStarted = false;
 						uint temperature = (uint)setMirrorHeatEvent.Value;
 
 						string message = string.Format("setmrht={0:d}\r\n", temperature);
@@ -1179,6 +1181,7 @@ namespace Hygro_Control
 					}
 					else if (setSetpointEvent.RequestStarted)
 					{
+						setSetpointEvent.RequestStarted = false;
 						uint setpoint = (uint)setSetpointEvent.Value;
 
 						string message = string.Format("setsp={0:d}\r\n", setpoint);
@@ -1192,6 +1195,7 @@ namespace Hygro_Control
 					}
 					else if (setHigherTransmissionRateEvent.RequestStarted)
 					{
+						setHigherTransmissionRateEvent.RequestStarted = false;
 						lock (serialPort)
 						{
 							// The leading "\r\n" ends any partial command the board may be holding

@@ -73,6 +73,11 @@ namespace Hygro_Control.Tests
 
             serial.SetCOMPort(Path.Combine(Sandbox.Root, "missing"));
             Assert.Equal("No such file or directory (dialog)", Next(errors));
+
+            // A command on the closed port fails once; it is not retried on every pass.
+            Assert.Throws<Exception>(() => serial.SetAutoZoom(8));
+            Assert.Equal("Specified port is not open.", Next(errors));
+            Assert.Equal(0, errors.Count);
         }
 
         [Fact]
