@@ -316,17 +316,21 @@ namespace Hygro_Control
 			{
 				if (!autoResetEvent.WaitOne(millisecondsTimeout))
 				{
+					// A request that timed out is dropped, so a late reply does not signal the
+					// next request of this kind.
+					RequestStarted = false;
+					WaitingForResponse = false;
 					throw new Exception("Thread request \"wait\" command failed");
 				}
 			}
 
 			public void Set()
 			{
-				// The flags are cleared after signalling, so a waiter that wakes can see them
-				// briefly still set.
-				bool setResult = this.autoResetEvent.Set();
+				// The flags are cleared before signalling, so a waiter that wakes and starts the
+				// same request again does not have it cleared here.
 				RequestStarted = false;
 				WaitingForResponse = false;
+				bool setResult = this.autoResetEvent.Set();
 				if (!setResult)
 				{
 					throw new Exception("Thread request \"set\" command failed");
