@@ -618,10 +618,10 @@ namespace Hygro_Control
 									{
 										double knownValue = (double)latestReceivedCalibration.FitHighQuality.Coefficients[i];
 										// Each coefficient must be within 0.5 % of the stored one,
-										// relative to the stored value. A stored coefficient of 0
+										// relative to its size. A stored coefficient of 0
 										// divides by zero. That gives NaN or infinity: NaN passes
 										// the check and infinity throws.
-										if ((Math.Abs(arr1[i] - knownValue) / knownValue) * 100.0 > 0.5)
+										if ((Math.Abs(arr1[i] - knownValue) / Math.Abs(knownValue)) * 100.0 > 0.5)
 										{
 											// If not equal by 1/2% we don't expect this is the correct thermistor calibration for the thermistor number reported
 											throw new Exception("Received 6-point coefficients differ from known coefficients for this mirror number");
@@ -782,7 +782,7 @@ namespace Hygro_Control
 									for (int i = 0; i < 6; i++)
 									{
 										double knownValue = (double)latestReceivedCalibration.FitHighQuality.Coefficients[i];
-										if ((Math.Abs(arr1[i] - knownValue) / knownValue) * 100.0 > 0.5)
+										if ((Math.Abs(arr1[i] - knownValue) / Math.Abs(knownValue)) * 100.0 > 0.5)
 										{
 											// If not equal by 1/2% we don't expect this is the correct thermistor calibration for the thermistor number reported
 											throw new Exception("Received 6-point coefficients differ from known coefficients for this mirror number");
