@@ -256,6 +256,7 @@ namespace Hygro_Control
 		private readonly BackgroundWorker backgroundWorker;
 		private SerialPort serialPort = new SerialPort();
 		private StreamWriter csvWriter;
+		private readonly object csvLock = new object();
 		private DateTime writerCreationDateTime;
 		private readonly ThermistorCalibrations thermistorCalibrations = new ThermistorCalibrations();
 		private DateTime previousCSVOutputDateTime;
@@ -459,7 +460,10 @@ namespace Hygro_Control
 								}
 
 								//Output the data to the log file
-								OutputHygrometerCSVData();
+								lock (csvLock)
+								{
+									OutputHygrometerCSVData();
+								}
 							}
 							// If this is thermistor calibration data for the frost point thermistor then respond to it
 							else if ((dataType == "01") & (value.Length == 26))
@@ -714,7 +718,10 @@ namespace Hygro_Control
 								}
 
 								//Output the data to the log file
-								OutputHygrometerCSVData();
+								lock (csvLock)
+								{
+									OutputHygrometerCSVData();
+								}
 
 							}
 							//Else if this is hygro 2023 calibration data
@@ -1368,10 +1375,13 @@ namespace Hygro_Control
 				backgroundWorker.CancelAsync();
 			}
 
-			//Close the data log
-			if (this.csvWriter != null)
+			//Close the data log, once the worker has finished any row it is writing
+			lock (csvLock)
 			{
-				csvWriter.Close();
+				if (this.csvWriter != null)
+				{
+					csvWriter.Close();
+				}
 			}
 
 			//Lock the port while closing it
