@@ -59,6 +59,10 @@ namespace Hygro_Control
             try
             {
                 var thermCalibration = (ThermistorCalibrations.Calibration)this.mirrorCalibrationsComboBox.SelectedItem;
+                if (thermCalibration == null)
+                {
+                    throw new Exception("No calibration selected");
+                }
 
                 this.serialControlThread.SetMirrorCalibration(thermCalibration);
 
