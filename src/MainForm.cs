@@ -568,7 +568,7 @@ namespace Hygro_Control
             if (this.showXDATALightStatusCircle == true) {
                 // The width and height are reduced by one so the ellipse's outline stays inside
                 // the 15 by 15 panel.
-                e.Graphics.FillEllipse(new SolidBrush(Color.Blue), new Rectangle(0, 0, this.xdataLightStatusPanel.Width - 1, this.xdataLightStatusPanel.Height - 1));
+                e.Graphics.FillEllipse(Brushes.Blue, new Rectangle(0, 0, this.xdataLightStatusPanel.Width - 1, this.xdataLightStatusPanel.Height - 1));
                 return;
             }
 
