@@ -283,7 +283,8 @@ namespace Hygro_Control.Tests
         public void PressureOffsetMakesPressureTheTypedValue()
         {
             board.Answer = line => line.StartsWith("setpoff") ? line : null;
-            board.Chatter = SerialTests.Data00 + "\r\n" + SerialTests.Info;
+            string chatter = SerialTests.Data00 + "\r\n" + SerialTests.Info;
+            board.Chatter = chatter;
             Assert.True(Ui.PumpUntil(() => Find<GroupBox>("extraControlsGroupBox").Enabled));
 
             // Text that is not a number, or OK before pressure and offset reach the dialog, sends
@@ -314,7 +315,7 @@ namespace Hygro_Control.Tests
             Assert.Contains("Set Pressure Offset: The current pressure and offset have not been received yet.", dialogs);
             Assert.Null(board.WaitFor("setpoff", 500));
 
-            board.Chatter = SerialTests.Data00 + "\r\n" + SerialTests.Info;
+            board.Chatter = chatter;
             dialogs = Ui.Answering(() => Menu("offsetHygrometerPressureToolStripMenuItem"), dialog =>
             {
                 if (Ui.Find<Label>(dialog, "currentPressureLabel").Text != "Current Pressure: 1013.0 mb" || Ui.Find<Label>(dialog, "currentOffsetLabel").Text != "Current Offset: -2.5 mb")
