@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -92,11 +93,11 @@ namespace Hygro_Control
 
                     foreach (var point in points)
                     {
-                        // double.Parse uses the current culture, so the numbers are read with the
-                        // machine's decimal separator.
-                        var temperature = double.Parse(point.Element("temperature").Value);
-                        var resistance = double.Parse(point.Element("resistance").Value);
-                        var coefficient = double.Parse(point.Element("coefficient").Value);
+                        // The file's numbers use '.' as the decimal point on every machine, so they
+                        // are read with the invariant culture.
+                        var temperature = double.Parse(point.Element("temperature").Value, CultureInfo.InvariantCulture);
+                        var resistance = double.Parse(point.Element("resistance").Value, CultureInfo.InvariantCulture);
+                        var coefficient = double.Parse(point.Element("coefficient").Value, CultureInfo.InvariantCulture);
 
                         resistances.Add(resistance);
                         temperatures.Add(temperature);
@@ -123,14 +124,14 @@ namespace Hygro_Control
                         throw new Exception("Unexpected number of points in standard 3-point XML calibration for thermistor " + thermNumber);
                     }
 
-                    var tempA = double.Parse(oldPoints[0].Element("temperature").Value);
-                    var resistanceA = double.Parse(oldPoints[0].Element("resistance").Value);
+                    var tempA = double.Parse(oldPoints[0].Element("temperature").Value, CultureInfo.InvariantCulture);
+                    var resistanceA = double.Parse(oldPoints[0].Element("resistance").Value, CultureInfo.InvariantCulture);
 
-                    var tempB = double.Parse(oldPoints[1].Element("temperature").Value);
-                    var resistanceB = double.Parse(oldPoints[1].Element("resistance").Value);
+                    var tempB = double.Parse(oldPoints[1].Element("temperature").Value, CultureInfo.InvariantCulture);
+                    var resistanceB = double.Parse(oldPoints[1].Element("resistance").Value, CultureInfo.InvariantCulture);
 
-                    var tempC = double.Parse(oldPoints[2].Element("temperature").Value);
-                    var resistanceC = double.Parse(oldPoints[2].Element("resistance").Value);
+                    var tempC = double.Parse(oldPoints[2].Element("temperature").Value, CultureInfo.InvariantCulture);
+                    var resistanceC = double.Parse(oldPoints[2].Element("resistance").Value, CultureInfo.InvariantCulture);
 
                     calibration.Fit3PointNorviren = new ThermistorFitSteinhart3PointNorviren(resistanceA, resistanceB, resistanceC,
                         tempA, tempB, tempC);
@@ -146,14 +147,14 @@ namespace Hygro_Control
                         throw new Exception("Unexpected number of points in standard 3-point XML calibration for thermistor " + thermNumber);
                     }
 
-                    var tempA = double.Parse(points[0].Element("temperature").Value);
-                    var resistanceA = double.Parse(points[0].Element("resistance").Value);
+                    var tempA = double.Parse(points[0].Element("temperature").Value, CultureInfo.InvariantCulture);
+                    var resistanceA = double.Parse(points[0].Element("resistance").Value, CultureInfo.InvariantCulture);
 
-                    var tempB = double.Parse(points[1].Element("temperature").Value);
-                    var resistanceB = double.Parse(points[1].Element("resistance").Value);
+                    var tempB = double.Parse(points[1].Element("temperature").Value, CultureInfo.InvariantCulture);
+                    var resistanceB = double.Parse(points[1].Element("resistance").Value, CultureInfo.InvariantCulture);
 
-                    var tempC = double.Parse(points[2].Element("temperature").Value);
-                    var resistanceC = double.Parse(points[2].Element("resistance").Value);
+                    var tempC = double.Parse(points[2].Element("temperature").Value, CultureInfo.InvariantCulture);
+                    var resistanceC = double.Parse(points[2].Element("resistance").Value, CultureInfo.InvariantCulture);
 
                     calibration.Fit3PointNorviren = new ThermistorFitSteinhart3PointNorviren(resistanceA, resistanceB, resistanceC,
                         tempA, tempB, tempC);
