@@ -83,9 +83,9 @@ namespace Hygro_Control
 
         private void updateCalibrationsButton_Click(object sender, EventArgs e)
         {
+            var fb = new OpenFileDialog();
             try
             {
-                var fb = new OpenFileDialog();
                 fb.Title = "Select new calibration XML file";
                 fb.Filter = "XML FPH Calibration Files|*.xml";
 
@@ -133,6 +133,10 @@ namespace Hygro_Control
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show("Failed to update calibrations: " + ex.ToString());
+            }
+            finally
+            {
+                fb.Dispose();
             }
         }
 
