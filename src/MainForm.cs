@@ -351,7 +351,7 @@ namespace Hygro_Control
 
             EnableDisableLabHygrometerControls(true);
 
-            this.UpdateDataField(this.frostCoverageCheckBox, hygrometerData.frostCoverage, hygrometerData.frostCoverage.ToString() ?? "");
+            this.UpdateDataField(this.frostCoverageCheckBox, hygrometerData.frostCoverage, hygrometerData.frostCoverage.ToString());
             // For any hardwareVersion other than "2010", "2017" or "2018", the label colour and
             // control lines keep whatever they were last set to.
             if (hygrometerData.hardwareVersion == "2010") {
@@ -389,15 +389,15 @@ namespace Hygro_Control
                 this.frostCoverageClearRegionBox.Location.Y = HYGRO2018_CLEAR_ADC_VALUE + 1200;
                 this.frostCoverageClearRegionBox.Location.Height = 2400;
             }
-            this.UpdateDataField(this.correctedFrostCoverageCheckBox, hygrometerData.correctedFrostCoverage, hygrometerData.correctedFrostCoverage.ToString() ?? "");
-            this.UpdateDataField(this.sunlightCheckBox, hygrometerData.sunlight, hygrometerData.sunlight.ToString() ?? "");
-            this.UpdateDataField(this.frostpointADCCheckBox, hygrometerData.frostpointADC, hygrometerData.frostpointADC.ToString() ?? "");
-            this.UpdateDataField(this.opticsTempADCCheckBox, hygrometerData.opticsTempADC, hygrometerData.opticsTempADC.ToString() ?? "");
-            this.UpdateDataField(this.opticsHeaterPWMCheckBox, hygrometerData.opticsHeaterPWM, hygrometerData.opticsHeaterPWM.ToString() ?? "");
-            this.UpdateDataField(this.mirrorHeaterPWMCheckBox, hygrometerData.mirrorPWM, hygrometerData.mirrorPWM.ToString() ?? "");
+            this.UpdateDataField(this.correctedFrostCoverageCheckBox, hygrometerData.correctedFrostCoverage, hygrometerData.correctedFrostCoverage.ToString());
+            this.UpdateDataField(this.sunlightCheckBox, hygrometerData.sunlight, hygrometerData.sunlight.ToString());
+            this.UpdateDataField(this.frostpointADCCheckBox, hygrometerData.frostpointADC, hygrometerData.frostpointADC.ToString());
+            this.UpdateDataField(this.opticsTempADCCheckBox, hygrometerData.opticsTempADC, hygrometerData.opticsTempADC.ToString());
+            this.UpdateDataField(this.opticsHeaterPWMCheckBox, hygrometerData.opticsHeaterPWM, hygrometerData.opticsHeaterPWM.ToString());
+            this.UpdateDataField(this.mirrorHeaterPWMCheckBox, hygrometerData.mirrorPWM, hygrometerData.mirrorPWM.ToString());
             this.UpdateDataField(this.pressureCheckBox, hygrometerData.pressure, string.Format("{0:0.0}", hygrometerData.pressure));
             this.UpdateDataField(this.pressureSensorTemperatureCheckBox, hygrometerData.pressureSensorTemperature, string.Format("{0:0.0}", hygrometerData.pressureSensorTemperature));
-            this.UpdateDataField(this.avrAverageFrostpointCheckBox, hygrometerData.avrAverageFrostpoint, hygrometerData.avrAverageFrostpoint.ToString() ?? "");
+            this.UpdateDataField(this.avrAverageFrostpointCheckBox, hygrometerData.avrAverageFrostpoint, hygrometerData.avrAverageFrostpoint.ToString());
             this.UpdateDataField(this.batteryVoltageCheckBox, hygrometerData.batteryVoltage, string.Format("{0:0.0}", hygrometerData.batteryVoltage));
 
             this.UpdateDataField(this.opticsTempCheckBox, hygrometerData.opticsTempDegC, string.Format("{0:0.000}", hygrometerData.opticsTempDegC));
@@ -410,8 +410,8 @@ namespace Hygro_Control
             this.UpdateDataField(this.frostpointCheckBox, hygrometerData.frostpointDegC, string.Format("{0:0.000}", hygrometerData.frostpointDegC));
             this.UpdateDataField(this.fptResistanceCheckBox, hygrometerData.frostpointThermistorResistance, string.Format("{0:0.0}", hygrometerData.frostpointThermistorResistance));
             this.UpdateDataField(this.mixingRatioCheckBox, hygrometerData.mixingRatio, string.Format("{0:0.000}", hygrometerData.mixingRatio));
-            this.UpdateDataField(this.normalizedFrostCheckBox, hygrometerData.normalizedFrostCoverage, hygrometerData.normalizedFrostCoverage.ToString() ?? "");
-            this.UpdateDataField(this.normalizedCorrectedFrostCheckBox, hygrometerData.normalizedCorrectedFrostCoverage, hygrometerData.normalizedCorrectedFrostCoverage.ToString() ?? "");
+            this.UpdateDataField(this.normalizedFrostCheckBox, hygrometerData.normalizedFrostCoverage, hygrometerData.normalizedFrostCoverage.ToString());
+            this.UpdateDataField(this.normalizedCorrectedFrostCheckBox, hygrometerData.normalizedCorrectedFrostCoverage, hygrometerData.normalizedCorrectedFrostCoverage.ToString());
 
             // Update the XDATA status light - flash them to show activity
             this.showXDATALightStatusCircle = !this.showXDATALightStatusCircle;
@@ -433,7 +433,7 @@ namespace Hygro_Control
             // A value of 0 shows "false" and any other value shows "true". The numeric value is
             // what gets graphed.
             this.UpdateDataField(this.medianFilterEnabledCheckBox, extraData.medianFilterEnabled, (extraData.medianFilterEnabled == 0 ? "false" : "true"));
-            this.UpdateDataField(this.systemErrorIDCheckBox, extraData.systemErrorID, extraData.systemErrorID.ToString() ?? "");
+            this.UpdateDataField(this.systemErrorIDCheckBox, extraData.systemErrorID, extraData.systemErrorID.ToString());
             this.UpdateDataField(this.pressureOffsetCheckBox, extraData.pressureOffset, string.Format("{0:0.0}", extraData.pressureOffset));
             this.UpdateDataField(this.autoGainChangesEnabledCheckBox, extraData.autoGainChangesEnabled, (extraData.autoGainChangesEnabled == 0 ? "false" : "true"));
 
@@ -443,9 +443,9 @@ namespace Hygro_Control
             this.UpdateDataField(this.proportionalValueCheckBox, extraData.proportionalValue, string.Format("{0:0.000}", extraData.proportionalValue));
             this.UpdateDataField(this.integralValueCheckBox, extraData.integralValue, string.Format("{0:0.0000}", extraData.integralValue));
             this.UpdateDataField(this.differentialValueCheckBox, extraData.differentialValue, string.Format("{0:0.00}", extraData.differentialValue));
-            this.UpdateDataField(this.gainZoomCheckBox, extraData.gainZoom, extraData.gainZoom.ToString() ?? "");
-            this.UpdateDataField(this.mirrorHeaterSetpointCheckBox, extraData.mirrorHeaterSetpoint, extraData.mirrorHeaterSetpoint.ToString() ?? "");
-            this.UpdateDataField(this.mirrorMaxTemperatureCheckBox, extraData.mirrorMaxTemperature, extraData.mirrorMaxTemperature.ToString() ?? "");
+            this.UpdateDataField(this.gainZoomCheckBox, extraData.gainZoom, extraData.gainZoom.ToString());
+            this.UpdateDataField(this.mirrorHeaterSetpointCheckBox, extraData.mirrorHeaterSetpoint, extraData.mirrorHeaterSetpoint.ToString());
+            this.UpdateDataField(this.mirrorMaxTemperatureCheckBox, extraData.mirrorMaxTemperature, extraData.mirrorMaxTemperature.ToString());
 
             // Extra data alone is enough to enable the lab controls, even before a regular data
             // packet arrives.
