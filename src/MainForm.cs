@@ -221,7 +221,7 @@ namespace Hygro_Control
             // Set manual settings from last time
             this.manualPGainNumericUpDown.Value = (decimal)Properties.Settings.Default.manualPGain;
             this.manualIGainNumericUpDown.Value = (decimal)Properties.Settings.Default.manualIGain;
-            this.manualDGainNumericUpDown.Value = (decimal)Properties.Settings.Default.manualDGain; ;
+            this.manualDGainNumericUpDown.Value = (decimal)Properties.Settings.Default.manualDGain;
             // A stored zoom of 1, 4 or 8 maps to combo index 0, 1 or 2. Any other value is reset
             // to 1 and saved, but SelectedIndex stays at -1. The combo is then empty, and
             // setPIDButton_Click throws "Invalid pid zoom value" until a level is picked.
@@ -264,7 +264,7 @@ namespace Hygro_Control
             // Setting Value fires ValueChanged, which fills the reflectivity label from the saved
             // setpoint. A saved value of 0 equals the initial value, so no event fires and the
             // label stays "Reflectivity: n/a".
-            this.mirrorHeaterSetpointNumericUpDown1.Value = (decimal)Properties.Settings.Default.mirrorHeaterSetpoint;
+            this.mirrorHeaterSetpointNumericUpDown1.Value = Properties.Settings.Default.mirrorHeaterSetpoint;
 
             // labHygrometerControlsEnabled starts as true so that this call is not skipped by the
             // early return. The lab groups stay disabled until the first data or extra data packet

@@ -620,7 +620,7 @@ namespace Hygro_Control
 									float[] arr1 = new float[] { thermistorValue1, thermistorValue2, thermistorValue3, thermistorValue4, thermistorValue5, thermistorValue6 };
 									for (int i = 0; i < 6; i++)
 									{
-										double knownValue = (double)latestReceivedCalibration.FitHighQuality.Coefficients[i];
+										double knownValue = latestReceivedCalibration.FitHighQuality.Coefficients[i];
 										// Each coefficient must be within 0.5 % of the stored one,
 										// relative to its size. A stored coefficient of 0
 										// divides by zero. That gives NaN or infinity: NaN passes
@@ -788,7 +788,7 @@ namespace Hygro_Control
 									float[] arr1 = new float[] { thermistorValue1, thermistorValue2, thermistorValue3, thermistorValue4, thermistorValue5, thermistorValue6 };
 									for (int i = 0; i < 6; i++)
 									{
-										double knownValue = (double)latestReceivedCalibration.FitHighQuality.Coefficients[i];
+										double knownValue = latestReceivedCalibration.FitHighQuality.Coefficients[i];
 										if ((Math.Abs(arr1[i] - knownValue) / Math.Abs(knownValue)) * 100.0 > 0.5)
 										{
 											// If not equal by 1/2% we don't expect this is the correct thermistor calibration for the thermistor number reported
