@@ -617,7 +617,7 @@ namespace Hygro_Control
 									{
 										throw new Exception("Invalid calibration parsed from mirror number of newer hygro 2017 cal packet, missing 6-point fit coeffs");
 									}
-									float[] arr1 = new float[] { thermistorValue1, thermistorValue2, thermistorValue3, thermistorValue4, thermistorValue5, thermistorValue6 };
+									float[] receivedCoefficients = new float[] { thermistorValue1, thermistorValue2, thermistorValue3, thermistorValue4, thermistorValue5, thermistorValue6 };
 									for (int i = 0; i < 6; i++)
 									{
 										double knownValue = latestReceivedCalibration.FitHighQuality.Coefficients[i];
@@ -625,7 +625,7 @@ namespace Hygro_Control
 										// relative to its size. A stored coefficient of 0
 										// divides by zero. That gives NaN or infinity: NaN passes
 										// the check and infinity throws.
-										if ((Math.Abs(arr1[i] - knownValue) / Math.Abs(knownValue)) * 100.0 > 0.5)
+										if ((Math.Abs(receivedCoefficients[i] - knownValue) / Math.Abs(knownValue)) * 100.0 > 0.5)
 										{
 											// If not equal by 1/2% we don't expect this is the correct thermistor calibration for the thermistor number reported
 											throw new Exception("Received 6-point coefficients differ from known coefficients for this mirror number");
@@ -785,11 +785,11 @@ namespace Hygro_Control
 									{
 										throw new Exception("Invalid calibration parsed from mirror number of newer hygro 2017 cal packet, missing 6-point fit coeffs");
 									}
-									float[] arr1 = new float[] { thermistorValue1, thermistorValue2, thermistorValue3, thermistorValue4, thermistorValue5, thermistorValue6 };
+									float[] receivedCoefficients = new float[] { thermistorValue1, thermistorValue2, thermistorValue3, thermistorValue4, thermistorValue5, thermistorValue6 };
 									for (int i = 0; i < 6; i++)
 									{
 										double knownValue = latestReceivedCalibration.FitHighQuality.Coefficients[i];
-										if ((Math.Abs(arr1[i] - knownValue) / Math.Abs(knownValue)) * 100.0 > 0.5)
+										if ((Math.Abs(receivedCoefficients[i] - knownValue) / Math.Abs(knownValue)) * 100.0 > 0.5)
 										{
 											// If not equal by 1/2% we don't expect this is the correct thermistor calibration for the thermistor number reported
 											throw new Exception("Received 6-point coefficients differ from known coefficients for this mirror number");
@@ -1080,9 +1080,9 @@ namespace Hygro_Control
 							double R0 = Math.Log10(R1) - (B / (T1 + Tinf));
 
 							//Cast each double as an integer ensuring the serial number is valid hex
-							Int32 temp1 = (Int32)(Tinf * 128);
-							Int32 temp2 = (Int32)(B * 128);
-							Int32 temp3 = (Int32)(R0 * 128);
+							Int32 scaledTinf = (Int32)(Tinf * 128);
+							Int32 scaledB = (Int32)(B * 128);
+							Int32 scaledR0 = (Int32)(R0 * 128);
 
 							//Send the serial number and the data in the message
 							string message = string.Format("setcal=00{0:X4}{1:X4}{2:X4}{3:X8}{4:X8}{5:X8}{6:X8}\r\n",
@@ -1090,9 +1090,9 @@ namespace Hygro_Control
 								(UInt32)newCalibration.Fit3PointNorviren.ResistanceA,
 								(UInt32)newCalibration.Fit3PointNorviren.ResistanceB,
 								(UInt32)newCalibration.Fit3PointNorviren.ResistanceC,
-								(UInt32)temp1,
-								(UInt32)temp2,
-								(UInt32)temp3);
+								(UInt32)scaledTinf,
+								(UInt32)scaledB,
+								(UInt32)scaledR0);
 
 							lock (serialPort)
 							{
