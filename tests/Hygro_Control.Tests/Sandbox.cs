@@ -23,6 +23,11 @@ namespace Hygro_Control.Tests
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "data"));
+            // Mono's file dialog falls back to the desktop folder when the folder it remembers in
+            // ~/.mono is gone, and puts a notice over itself when that is missing too.
+            Directory.CreateDirectory(Path.Combine(Root, "desktop"));
+            Directory.CreateDirectory(Path.Combine(Root, "config"));
+            File.WriteAllText(Path.Combine(Root, "config", "user-dirs.dirs"), "XDG_DESKTOP_DIR=\"" + Path.Combine(Root, "desktop") + "\"\n");
             // The bundled thermistor_calibrations.xml is read from the working directory.
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
         }
